@@ -10,7 +10,7 @@ using System.Security;
 /// <summary>
 /// Represents a four dimensional mathematical quaternion.
 /// </summary>
-[DebuggerDisplay("real = {real}, i = {i}, j = {j}, k = {k}")]
+[DebuggerDisplay("real = {Real}, i = {ImagI}, j = {ImagJ}, k = {ImagK}")]
 public class Quaternion
 {
     public float Real;
@@ -21,17 +21,21 @@ public class Quaternion
     /// <summary>
     /// Gets or sets the vector part of this quaternion.
     /// </summary>
-    public Vector3 Vector {get; set;}
+    public Vector3 Vector
+    {
+        get { return new Vector3 { X = ImagI, Y = ImagJ, Z = ImagK }; }
+        set { ImagI = value.X; ImagJ = value.Y; ImagK = value.Z; }
+    }
 
     /// <summary>
     /// Returns the length of this quaternion.
     /// </summary>
-    public float Magnitude { get; }
+    public float Magnitude => MathF.Sqrt(MagnitudeSquared);
 
     /// <summary>
     /// Returns the squared length of this quaternion.
     /// </summary>
-    public float MagnitudeSquared { get; }
+    public float MagnitudeSquared => Real * Real + ImagI * ImagI + ImagJ * ImagJ + ImagK * ImagK;
 }
 
 /// <summary>
@@ -48,15 +52,15 @@ public class Vector3
     /// Vector3 is a class, so readonly fixes only the reference. X, Y and Z of these shared
     /// instances can still be assigned, and every user would see the change.
     /// </summary>
-    public static readonly Vector3 Zero;
+    public static readonly Vector3 Zero = new Vector3();
 
-    public static readonly Vector3 One;
+    public static readonly Vector3 One = new Vector3 { X = 1, Y = 1, Z = 1 };
 
-    public static readonly Vector3 UnitX;
+    public static readonly Vector3 UnitX = new Vector3 { X = 1 };
 
-    public static readonly Vector3 UnitY;
+    public static readonly Vector3 UnitY = new Vector3 { Y = 1 };
 
-    public static readonly Vector3 UnitZ;
+    public static readonly Vector3 UnitZ = new Vector3 { Z = 1 };
 
     /// <summary> Gets or sets the component at the specified index.</summary>
     /// <value>The value of the X, Y, or Z component, depending on the index.</value>
@@ -104,7 +108,7 @@ public class Vector3
 
     /// <summary>Calculates the length of the vector.</summary>
     /// <value>The length of the vector.</value>
-    public float Length { get; }
+    public float Length => MathF.Sqrt(X * X + Y * Y + Z * Z);
 }
 
 internal class Scratch
@@ -126,22 +130,22 @@ public partial struct Half : IComparable<Half>, IEquatable<Half>, IComparable,
     #region Constants
 
     /// <summary>Represents the smallest positive <see cref="Half"/> value.</summary>
-    public static readonly Half Epsilon;
+    public static readonly Half Epsilon = new Half { value = 0x0001 };
 
     /// <summary>Represents the largest finite value of a <see cref="Half"/>.</summary>
-    public static readonly Half MaxValue;
+    public static readonly Half MaxValue = new Half { value = 0x7BFF };
 
     /// <summary>Represents the smallest finite value of a <see cref="Half"/>.</summary>
-    public static readonly Half MinValue;
+    public static readonly Half MinValue = new Half { value = 0xFBFF };
 
     /// <summary>Represents a value that is not a number.</summary>
-    public static readonly Half NaN;
+    public static readonly Half NaN = new Half { value = 0x7E00 };
 
     /// <summary>Represents negative infinity.</summary>
-    public static readonly Half NegativeInfinity;
+    public static readonly Half NegativeInfinity = new Half { value = 0xFC00 };
 
     /// <summary>Represents positive infinity.</summary>
-    public static readonly Half PositiveInfinity;
+    public static readonly Half PositiveInfinity = new Half { value = 0x7C00 };
 
     #endregion
 
@@ -156,6 +160,72 @@ public partial struct Half : IComparable<Half>, IEquatable<Half>, IComparable,
 
     #endregion // Fields
 
+    /// <summary>Initializes a <see cref="Half"/> to the given float, converted by <see cref="Buffers"/>.</summary>
+    public Half(float value)
+    {
+        this.value = Buffers.SingleToHalf(value);
+    }
+
+    /// <summary>Compares this number with another, as <see cref="float"/> compares them.</summary>
+    public int CompareTo(Half other) => Buffers.HalfToSingle(value).CompareTo(Buffers.HalfToSingle(other.value));
+
+    /// <summary>Compares this number with a boxed <see cref="Half"/>; null sorts below.</summary>
+    public int CompareTo(object obj)
+    {
+        if (obj == null)
+        {
+            return 1;
+        }
+        if (!(obj is Half))
+        {
+            throw new ArgumentException("Object must be of type Half.", "obj");
+        }
+        return CompareTo((Half)obj);
+    }
+
+    /// <summary>Tells whether both stand for the same number, as <see cref="float"/> tells it.</summary>
+    public bool Equals(Half other) => Buffers.HalfToSingle(value).Equals(Buffers.HalfToSingle(other.value));
+
+    /// <summary>Formats the number as <see cref="float"/> formats it.</summary>
+    public string ToString(string format, IFormatProvider formatProvider) => Buffers.HalfToSingle(value).ToString(format, formatProvider);
+
+    #region IConvertible
+
+    TypeCode IConvertible.GetTypeCode() => TypeCode.Object;
+
+    float IConvertible.ToSingle(IFormatProvider provider) => Buffers.HalfToSingle(value);
+
+    string IConvertible.ToString(IFormatProvider provider) => Buffers.HalfToSingle(value).ToString(provider);
+
+    object IConvertible.ToType(Type conversionType, IFormatProvider provider) => Convert.ChangeType(Buffers.HalfToSingle(value), conversionType, provider);
+
+    bool IConvertible.ToBoolean(IFormatProvider provider) => Convert.ToBoolean(Buffers.HalfToSingle(value));
+
+    byte IConvertible.ToByte(IFormatProvider provider) => Convert.ToByte(Buffers.HalfToSingle(value));
+
+    char IConvertible.ToChar(IFormatProvider provider) => Convert.ToChar(Buffers.HalfToSingle(value));
+
+    DateTime IConvertible.ToDateTime(IFormatProvider provider) => Convert.ToDateTime(Buffers.HalfToSingle(value));
+
+    decimal IConvertible.ToDecimal(IFormatProvider provider) => Convert.ToDecimal(Buffers.HalfToSingle(value));
+
+    double IConvertible.ToDouble(IFormatProvider provider) => Convert.ToDouble(Buffers.HalfToSingle(value));
+
+    short IConvertible.ToInt16(IFormatProvider provider) => Convert.ToInt16(Buffers.HalfToSingle(value));
+
+    int IConvertible.ToInt32(IFormatProvider provider) => Convert.ToInt32(Buffers.HalfToSingle(value));
+
+    long IConvertible.ToInt64(IFormatProvider provider) => Convert.ToInt64(Buffers.HalfToSingle(value));
+
+    sbyte IConvertible.ToSByte(IFormatProvider provider) => Convert.ToSByte(Buffers.HalfToSingle(value));
+
+    ushort IConvertible.ToUInt16(IFormatProvider provider) => Convert.ToUInt16(Buffers.HalfToSingle(value));
+
+    uint IConvertible.ToUInt32(IFormatProvider provider) => Convert.ToUInt32(Buffers.HalfToSingle(value));
+
+    ulong IConvertible.ToUInt64(IFormatProvider provider) => Convert.ToUInt64(Buffers.HalfToSingle(value));
+
+    #endregion // IConvertible
 }
 
 internal static class Geometry
@@ -230,4 +300,55 @@ internal static class Buffers
     private static ushort[] BaseTable;
 
     private static sbyte[] ShiftTable;
+
+    /// <summary>Fills the tables once, when Buffers is first used.</summary>
+    static Buffers()
+    {
+        MantissaTable = new uint[2048];
+        ExponentTable = new uint[64];
+        OffsetTable = new ushort[64];
+        BaseTable = new ushort[512];
+        ShiftTable = new sbyte[512];
+        MantissaTable[1024] = 0x38000000;
+        for (int i = 1; i < 1024; i++)
+        {
+            // A subnormal half is normalized.
+            uint mantissa = (uint)i << 13, exponent = 0x38800000;
+            while ((mantissa & 0x00800000) == 0)
+            {
+                mantissa <<= 1;
+                exponent -= 0x00800000;
+            }
+            MantissaTable[i] = (mantissa & ~0x00800000u) | exponent;
+            MantissaTable[i + 1024] = 0x38000000 + ((uint)i << 13);
+        }
+        for (int i = 1; i < 31; i++)
+        {
+            ExponentTable[i] = (uint)i << 23;
+            ExponentTable[i + 32] = 0x80000000 + ((uint)i << 23);
+            OffsetTable[i] = OffsetTable[i + 32] = 1024;
+        }
+        ExponentTable[31] = 0x47800000;
+        ExponentTable[32] = 0x80000000;
+        ExponentTable[63] = 0xC7800000;
+        OffsetTable[31] = OffsetTable[63] = 1024;
+        for (int i = 0; i < 256; i++)
+        {
+            int e = i - 127;
+            ushort bits = (ushort)(e < -24 ? 0 : e < -14 ? 0x0400 >> (-e - 14) : e < 16 ? (e + 15) << 10 : 0x7C00);
+            BaseTable[i] = bits;
+            BaseTable[i | 0x100] = (ushort)(bits | 0x8000);
+            ShiftTable[i] = ShiftTable[i | 0x100] = (sbyte)(e < -24 || (e > 15 && e < 128) ? 24 : e < -14 ? -e - 1 : 13);
+        }
+    }
+
+    /// <summary>Converts the bit pattern of a <see cref="Half"/> to the float it stands for.</summary>
+    internal static float HalfToSingle(ushort half) => BitConverter.UInt32BitsToSingle(MantissaTable[OffsetTable[half >> 10] + (half & 0x3FF)] + ExponentTable[half >> 10]);
+
+    /// <summary>Converts a float to the bit pattern of a <see cref="Half"/>, dropping mantissa bits that don't fit.</summary>
+    internal static ushort SingleToHalf(float single)
+    {
+        uint bits = BitConverter.SingleToUInt32Bits(single);
+        return (ushort)(BaseTable[bits >> 23] + ((bits & 0x007FFFFF) >> ShiftTable[bits >> 23]));
+    }
 }
