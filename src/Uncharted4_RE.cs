@@ -335,7 +335,7 @@ internal static class Buffers
         for (int i = 0; i < 256; i++)
         {
             int e = i - 127;
-            ushort bits = (ushort)(e < -24 ? 0 : e < -14 ? 0x0400 >> (-e - 14) : e < 16 ? (e + 15) << 10 : 0x7C00);
+            ushort bits = (ushort)(e < -24 ? 0 : e < -14 ? 0x0400 >> (-e - 14) : e < 16 ? (e + 15) << 10 : Half.PositiveInfinity.value);
             BaseTable[i] = bits;
             BaseTable[i | 0x100] = (ushort)(bits | 0x8000);
             ShiftTable[i] = ShiftTable[i | 0x100] = (sbyte)(e < -24 || (e > 15 && e < 128) ? 24 : e < -14 ? -e - 1 : 13);
