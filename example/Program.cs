@@ -10,6 +10,6 @@ Console.WriteLine($"1.5 vs MaxValue {small.CompareTo(Half.MaxValue)}, NaN equals
 Console.WriteLine($"1.5 as int {Convert.ToInt32(small)}, as double {Convert.ToDouble(small)}");
 var unit = Vector3.UnitY;
 Console.WriteLine($"Length of (3, 4, 0) {new Vector3 { X = 3, Y = 4 }.Length}, UnitY ({unit.X}, {unit.Y}, {unit.Z})");
-var quaternion = new Quaternion { Real = 1, Vector = new Vector3 { X = 1, Y = 1, Z = 1 } };
+var quaternion = new Quaternion { Real = 1, Vector = Vector3.One };
 var vector = quaternion.Vector;
 Console.WriteLine($"Quaternion vector part ({vector.X}, {vector.Y}, {vector.Z}), magnitude {quaternion.Magnitude}");
